@@ -1,0 +1,7 @@
+using SQLite;
+
+public class DyChapterReward
+{
+    [PrimaryKey] public int id { get; set; }
+    public int state { get; set; }
+}

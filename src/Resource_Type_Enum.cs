@@ -1,0 +1,4 @@
+public enum Resource_Type_Enum
+{
+    E_UIEffect,
+}
