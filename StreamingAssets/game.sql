@@ -26,7 +26,7 @@ INSERT INTO StMaterial VALUES
 (4, '扩容弹匣', 4, '弹匣', 4, '史诗'),
 (5, '碳纤维枪体', 5, '枪体', 5, '传说'),
 (6, '全息瞄准镜', 1, '瞄准镜', 3, '精良');
-INSERT INTO DyMaterial VALUES (1, 1), (2, 1), (3, 1), (4, 1), (5, 1);
+INSERT INTO DyMaterial VALUES (1, 1), (2, 1), (3, 1), (4, 1), (5, 1), (6, 1);
 INSERT INTO StExpCard VALUES (1, '初级经验卡', 1), (2, '高级经验卡', 3);
 INSERT INTO StGun VALUES
 (1,'AK47','30,33','70,72','5,6','150,155','10,11','30,30','2.5,2.4','60,62',10,50),

@@ -18,6 +18,8 @@ public class UIManager : MonoBehaviour
         uiRoot = gameObject;
         playerInfo = LocalDataService.GetPlayerInfo();
         currentCommonPanel = CommonPanel.OpenCommonPanel();
+        WeaponUIManager.OpenWeaponPanel();
+        ComposeUIManager.OpenComposePanel();
     }
     #endregion
 }

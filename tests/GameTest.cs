@@ -31,6 +31,16 @@ public abstract class GameTest
         return Find(name, index).GetComponent<UILabel>().text;
     }
 
+    protected static string Text(GameCtrlBase ctrl, string name)
+    {
+        return ctrl[name].target.GetComponent<UILabel>().text;
+    }
+
+    protected static bool Shown(GameCtrlBase ctrl, string name)
+    {
+        return ctrl[name].target.gameObject.activeSelf;
+    }
+
     protected static void Frames(int count)
     {
         for (int i = 0; i < count; i++) { Engine.Frame(); }
