@@ -274,6 +274,7 @@ public class ShopUIManager : GameCtrlBase
         if (dyBullet == null)
         {
             dyBullet = new DyBullet();
+            dyBullet.id = dyPurchases[tempIndex].gun_id;
             // A bought gun grants five magazines of ammo, e.g. 30 rounds gives 150.
             dyBullet.count = dyGun.bulletcount * 5;
             LocalDataService.InsertDyBullet(dyBullet);
