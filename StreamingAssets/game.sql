@@ -18,7 +18,7 @@ INSERT INTO StMap VALUES
 (3, '摧毁弹药库', 300, 70, '摧毁敌方弹药库。', '4,1', '5,1', '102,2', 'null');
 INSERT INTO DyMap VALUES (1, 3), (2, 1);
 INSERT INTO StChapterReward VALUES (1, 1, 2), (2, 2, 2), (3, 3, 2);
-INSERT INTO DyChapterReward VALUES (1, 0);
+INSERT INTO DyChapterReward VALUES (1, 0), (2, 0);
 INSERT INTO StMaterial VALUES
 (1, '红点瞄准镜', 1, '瞄准镜', 1, '普通'),
 (2, '战术控制器', 2, '控制器', 2, '优秀'),

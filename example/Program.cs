@@ -26,7 +26,6 @@ while ((line = Console.ReadLine()) != null)
     for (int i = 0; i < frames; i++) { Engine.Frame(); }
 }
 
-// "Name" or "Name#2", the third object of that name.
 static GameObject Find(string name)
 {
     string[] parts = name.Split('#');
@@ -40,7 +39,6 @@ static void AddUnder(GameObject parent, string component)
     obj.AddComponent(typeof(UIManager).Assembly.GetType(component));
 }
 
-// A public method of the object's component, else a static method of the type.
 static void Call(string target, string[] args)
 {
     string name = target.Substring(0, target.LastIndexOf('.')), method = target.Substring(name.Length + 1);
@@ -59,7 +57,6 @@ static void Call(string target, string[] args)
     throw new Exception("no method " + target + " for these arguments");
 }
 
-// Each object below, inactive ones marked "-", with what its widgets show.
 static void Show(Transform t, string indent)
 {
     string text = indent + (t.gameObject.activeSelf ? "" : "-") + t.gameObject.name;

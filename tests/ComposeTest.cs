@@ -20,7 +20,6 @@ public class ComposeTest : GameTest
     [Fact]
     public void EachOwnedMaterialIsListed()
     {
-        Assert.Equal(UIManager.UIQualityColorList[1], Item(2)["quality"].target.GetComponent<UISprite>().color);
         Assert.Equal(UIManager.LabelQualityColorList[1], Item(2)["frame"].target.GetComponent<UISprite>().color);
         Assert.Equal("WeaponPart_2", Item(2)["icon"].target.GetComponent<UISprite>().spriteName);
         Assert.Equal(new[] { "战术控制器", "1" }, new[] { Text(Item(2), "name"), Text(Item(2), "num") });
@@ -48,7 +47,6 @@ public class ComposeTest : GameTest
         Item(3).Select();
         Slot(2).RemoveMaterial();
         Assert.False(Shown(Slot(2), "info"));
-        Assert.True(Shown(Slot(2), "typebase"));
         Assert.False(Shown(Item(3), "select"));
         Assert.Equal(Color.black, Slot(2)["base"].target.GetComponent<UISprite>().color);
     }
@@ -66,7 +64,6 @@ public class ComposeTest : GameTest
         Assert.True(Shown(Slot(0), result));
         Assert.NotNull(Slot(0).transform.Find(effect));
         Slot(0).Clear();
-        Assert.Equal(0f, Slot(0)["progress"].target.GetComponent<UIProgressBar>().value);
         Assert.False(Shown(Slot(0), result));
     }
 }

@@ -26,9 +26,9 @@ public abstract class GameTest
         return Engine.objects.FindAll(o => o.name == name)[index];
     }
 
-    protected static string Text(string name, int index = 0)
+    protected static string Text(string name)
     {
-        return Find(name, index).GetComponent<UILabel>().text;
+        return Find(name).GetComponent<UILabel>().text;
     }
 
     protected static string Text(GameCtrlBase ctrl, string name)

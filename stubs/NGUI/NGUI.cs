@@ -18,9 +18,6 @@ public class UIWidget : MonoBehaviour
     public virtual int width { get; set; }
 }
 
-/// <summary>
-/// Its width follows the text: characters x fontSize.
-/// </summary>
 public class UILabel : UIWidget
 {
     public string text = "";
@@ -42,9 +39,6 @@ public class UIGrid : MonoBehaviour
 {
     public float cellHeight = 100;
 
-    /// <summary>
-    /// Active children in a column, cellHeight apart.
-    /// </summary>
     public void Reposition()
     {
         int row = 0;
@@ -68,9 +62,6 @@ public class EventDelegate
     public void Execute() { callback(); }
 }
 
-/// <summary>
-/// Runs while enabled, duration seconds, then stops and calls onFinished.
-/// </summary>
 public class UITweener : MonoBehaviour
 {
     public float duration = 1;

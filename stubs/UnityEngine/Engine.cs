@@ -13,9 +13,7 @@ namespace UnityEngine
         public static List<GameObject> objects = new List<GameObject>();
         internal static List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
 
-        /// <summary>
-        /// One frame: time moves on, behaviours update, coroutines resume.
-        /// </summary>
+        // One frame: time moves on 1/30 s, behaviours update, coroutines resume.
         public static void Frame()
         {
             Time.frameCount++;
@@ -33,9 +31,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>
-        /// An empty scene at time 0.
-        /// </summary>
         public static void Reset()
         {
             foreach (GameObject obj in objects.ToArray()) { Object.Destroy(obj); }
@@ -53,9 +48,7 @@ namespace UnityEngine
             c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(c, null);
         }
 
-        /// <summary>
-        /// Builds a prefab's objects from its text: "name Component ... field=object", two spaces a level.
-        /// </summary>
+        // One line an object, two spaces a level: "name Component ... field=object".
         internal static GameObject Build(string text)
         {
             var made = new List<(GameObject obj, string[] words)>();
@@ -97,9 +90,6 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>
-        /// A prefab from Resources/path.prefab (null if none); a clip loads blank.
-        /// </summary>
         public static T Load<T>(string path) where T : Object
         {
             if (typeof(T) == typeof(AudioClip)) { return (T)(Object)new AudioClip { name = Path.GetFileName(path) }; }

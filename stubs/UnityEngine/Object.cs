@@ -15,9 +15,6 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original) { return Engine.Build(original.prefab); }
 
-        /// <summary>
-        /// Destroys a GameObject with its children: OnDisable and OnDestroy are sent first.
-        /// </summary>
         public static void Destroy(Object obj)
         {
             GameObject go = obj as GameObject;
@@ -46,9 +43,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, null) { Engine.objects.Add(this); }
 
-        /// <summary>
-        /// A prefab loaded by Resources: its text, not in the scene.
-        /// </summary>
         internal GameObject(string name, string prefab)
         {
             this.name = name;

@@ -26,9 +26,6 @@ namespace UnityEngine
         public override string ToString() { return $"RGBA({r}, {g}, {b}, {a})"; }
     }
 
-    /// <summary>
-    /// A frame is 1/30 s; Engine.Frame counts them.
-    /// </summary>
     public static class Time
     {
         public static int frameCount;
@@ -55,9 +52,6 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    /// <summary>
-    /// No sound device: Play only marks the clip as playing.
-    /// </summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
