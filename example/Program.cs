@@ -15,7 +15,12 @@ while ((line = Console.ReadLine()) != null)
     try
     {
         if (words[0] == "frames") { frames = int.Parse(words[1]); }
-        else if (words[0] == "add") { AddUnder(GameObject.Find("UI Root"), words[1]); }
+        else if (words[0] == "add")
+        {
+            GameObject obj = new GameObject(words[1]);
+            obj.transform.SetParent(GameObject.Find("UI Root").transform);
+            obj.AddComponent(typeof(UIManager).Assembly.GetType(words[1]));
+        }
         else if (words[0] == "show") { Show((words.Length > 1 ? Find(words[1]) : GameObject.Find("UI Root")).transform, ""); }
         else if (words[0] != "") { Call(words[0], words.Skip(1).ToArray()); }
     }
@@ -30,13 +35,6 @@ static GameObject Find(string name)
 {
     string[] parts = name.Split('#');
     return Engine.objects.Where(o => o.name == parts[0]).ElementAtOrDefault(parts.Length > 1 ? int.Parse(parts[1]) : 0);
-}
-
-static void AddUnder(GameObject parent, string component)
-{
-    GameObject obj = new GameObject(component);
-    obj.transform.SetParent(parent.transform);
-    obj.AddComponent(typeof(UIManager).Assembly.GetType(component));
 }
 
 static void Call(string target, string[] args)

@@ -21,25 +21,10 @@ public abstract class GameTest
         new GameObject("UI Root").AddComponent<UIManager>();
     }
 
-    protected static GameObject Find(string name, int index = 0)
-    {
-        return Engine.objects.FindAll(o => o.name == name)[index];
-    }
-
-    protected static string Text(string name)
-    {
-        return Find(name).GetComponent<UILabel>().text;
-    }
-
-    protected static string Text(GameCtrlBase ctrl, string name)
-    {
-        return ctrl[name].target.GetComponent<UILabel>().text;
-    }
-
-    protected static bool Shown(GameCtrlBase ctrl, string name)
-    {
-        return ctrl[name].target.gameObject.activeSelf;
-    }
+    protected static GameObject Find(string name, int index = 0) => Engine.objects.FindAll(o => o.name == name)[index];
+    protected static string Text(string name) => Find(name).GetComponent<UILabel>().text;
+    protected static string Text(GameCtrlBase ctrl, string name) => ctrl[name].target.GetComponent<UILabel>().text;
+    protected static bool Shown(GameCtrlBase ctrl, string name) => ctrl[name].target.gameObject.activeSelf;
 
     protected static void Frames(int count)
     {

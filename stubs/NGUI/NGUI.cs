@@ -15,14 +15,13 @@ public static class NGUITools
 public class UIWidget : MonoBehaviour
 {
     public Color color = new Color(1, 1, 1);
-    public virtual int width { get; set; }
 }
 
 public class UILabel : UIWidget
 {
     public string text = "";
     public int fontSize = 20;
-    public override int width { get { return text.Length * fontSize; } }
+    public int width { get { return text.Length * fontSize; } }
 }
 
 public class UISprite : UIWidget

@@ -17,17 +17,13 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            foreach (GameObject obj in objects.ToArray())
+            foreach (Component c in objects.SelectMany(o => o.components).ToArray())
             {
-                foreach (Component c in obj.components.ToArray())
-                {
-                    if (c is Behaviour b && b.enabled && !c.destroyed && obj.activeInHierarchy) { Send(c, "Update"); }
-                }
+                if (c is Behaviour b && b.enabled && !c.destroyed && c.gameObject.activeInHierarchy) { Send(c, "Update"); }
             }
             foreach (var c in coroutines.ToArray())
             {
-                if (c.owner.destroyed) { coroutines.Remove(c); }
-                else if (!(c.routine.Current is WaitForSeconds w && Time.time < w.until) && !c.routine.MoveNext()) { coroutines.Remove(c); }
+                if (c.owner.destroyed || !(c.routine.Current is WaitForSeconds w && Time.time < w.until) && !c.routine.MoveNext()) { coroutines.Remove(c); }
             }
         }
 

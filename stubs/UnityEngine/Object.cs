@@ -99,7 +99,6 @@ namespace UnityEngine
         private List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
         public Vector3 localPosition;
-        public Vector3 localScale = new Vector3(1, 1, 1);
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
