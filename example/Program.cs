@@ -45,10 +45,10 @@ static void Call(string target, string[] args)
     foreach (MethodInfo m in type.GetMethods().Where(m => m.Name == method && m.IsStatic == (self == null)).OrderBy(m => m.GetParameters().Length))
     {
         ParameterInfo[] ps = m.GetParameters();
+        if (ps.Length < args.Length) { continue; }
         object[] values;
         try { values = ps.Select((p, i) => i < args.Length ? Convert.ChangeType(args[i], p.ParameterType) : null).ToArray(); }
         catch (InvalidCastException) { continue; }
-        if (ps.Length < args.Length) { continue; }
         if (m.Invoke(self, values) is IEnumerator routine) { ((MonoBehaviour)self).StartCoroutine(routine); }
         return;
     }
