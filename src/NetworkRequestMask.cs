@@ -6,9 +6,11 @@ using UnityEngine;
 public class NetworkRequestMask : MonoBehaviour
 {
     private float startTime;
+    private IEnumerator timeOut;
     void OnEnable()
     {
-        StartCoroutine(TimeOut());
+        timeOut = TimeOut();
+        StartCoroutine(timeOut);
     }
 
     IEnumerator TimeOut()
@@ -25,6 +27,6 @@ public class NetworkRequestMask : MonoBehaviour
 
     void OnDisable()
     {
-        StopCoroutine(TimeOut());
+        StopCoroutine(timeOut);
     }
 }
