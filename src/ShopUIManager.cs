@@ -74,13 +74,13 @@ public class ShopUIManager : GameCtrlBase
             {
                 // A count of 0 means sold out, so the button stops taking clicks and the sold-out
                 // mark shows.
-                this["subpanel2"].target.transform.GetChild(i).GetComponent<BoxCollider>().enabled = dyPurchases[i].count == 0 ? false : true;
-                this["subpanel2"].target.transform.GetChild(i).Find("soldout").gameObject.SetActive(dyPurchases[i].count == 0 ? true : false);
+                this["subpanel2"].target.transform.GetChild(i).GetComponent<BoxCollider>().enabled = dyPurchases[i].count != 0;
+                this["subpanel2"].target.transform.GetChild(i).Find("soldout").gameObject.SetActive(dyPurchases[i].count == 0);
             }
             else
             {
-                this["subpanel3"].target.transform.GetChild(i - 8).GetComponent<BoxCollider>().enabled = dyPurchases[i].count == 0 ? false : true;
-                this["subpanel3"].target.transform.GetChild(i - 8).Find("soldout").gameObject.SetActive(dyPurchases[i].count == 0 ? true : false);
+                this["subpanel3"].target.transform.GetChild(i - 8).GetComponent<BoxCollider>().enabled = dyPurchases[i].count != 0;
+                this["subpanel3"].target.transform.GetChild(i - 8).Find("soldout").gameObject.SetActive(dyPurchases[i].count == 0);
             }
         }
     }
@@ -236,13 +236,13 @@ public class ShopUIManager : GameCtrlBase
         LocalDataService.UpdatePlayerInfo(UIManager.playerInfo);
         if (tempIndex <= 7)
         {
-            this["subpanel2"].target.transform.GetChild(tempIndex).GetComponent<BoxCollider>().enabled = dyPurchases[tempIndex].count == 0 ? false : true;
-            this["subpanel2"].target.transform.GetChild(tempIndex).Find("soldout").gameObject.SetActive(dyPurchases[tempIndex].count == 0 ? true : false);
+            this["subpanel2"].target.transform.GetChild(tempIndex).GetComponent<BoxCollider>().enabled = dyPurchases[tempIndex].count != 0;
+            this["subpanel2"].target.transform.GetChild(tempIndex).Find("soldout").gameObject.SetActive(dyPurchases[tempIndex].count == 0);
         }
         else
         {
-            this["subpanel3"].target.transform.GetChild(tempIndex - 8).GetComponent<BoxCollider>().enabled = dyPurchases[tempIndex].count == 0 ? false : true;
-            this["subpanel3"].target.transform.GetChild(tempIndex - 8).Find("soldout").gameObject.SetActive(dyPurchases[tempIndex].count == 0 ? true : false);
+            this["subpanel3"].target.transform.GetChild(tempIndex - 8).GetComponent<BoxCollider>().enabled = dyPurchases[tempIndex].count != 0;
+            this["subpanel3"].target.transform.GetChild(tempIndex - 8).Find("soldout").gameObject.SetActive(dyPurchases[tempIndex].count == 0);
         }
         UIManager.currentCommonPanel.UpdateMoney();
 
