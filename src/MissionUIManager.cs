@@ -39,12 +39,12 @@ public class MissionUIManager : GameCtrlBase
             if (string.IsNullOrEmpty(mapReward[i]) || mapReward[i].Equals("null")) { this["reward" + (i + 1)].target.gameObject.SetActive(false); }
             else
             {
-                string[] temp = mapReward[i].Split(',');
+                string[] drop = mapReward[i].Split(',');
                 // Ids up to 100 are weapon parts; above 100 are experience cards offset by 100,
                 // e.g. 103 is card 3.
-                if (int.Parse(temp[0]) <= 100)
+                if (int.Parse(drop[0]) <= 100)
                 {
-                    StMaterial stMaterial = LocalDataService.GetStMaterialById(int.Parse(temp[0]));
+                    StMaterial stMaterial = LocalDataService.GetStMaterialById(int.Parse(drop[0]));
                     this["rewardicon" + (i + 1)].Set("WeaponPart_" + stMaterial.id);
                     this["rewardname" + (i + 1)].Set(stMaterial.name_cn);
                     this["rewardquality" + (i + 1)].Set(stMaterial.qualityType);
@@ -54,7 +54,7 @@ public class MissionUIManager : GameCtrlBase
                 }
                 else
                 {
-                    StExpCard stExpCard = LocalDataService.GetStExpCardById(int.Parse(temp[0]) - 100);
+                    StExpCard stExpCard = LocalDataService.GetStExpCardById(int.Parse(drop[0]) - 100);
                     this["rewardicon" + (i + 1)].Set("EXP" + stExpCard.id);
                     this["rewardname" + (i + 1)].Set(stExpCard.name);
                     this["rewardquality" + (i + 1)].Set(UIManager.UIQualityLabelList[stExpCard.quality - 1]);

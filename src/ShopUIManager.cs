@@ -176,16 +176,16 @@ public class ShopUIManager : GameCtrlBase
     public void BuyWeapon(string index)
     {
         // Purchase 1 is array index 0; 1-3 cost gold, 4-8 fire coins, 9-16 weapon pieces.
-        int tempIndex = int.Parse(index) - 1;
+        int purchaseIndex = int.Parse(index) - 1;
         switch (index)
         {
             case "1":
             case "2":
             case "3":
-                if (UIManager.playerInfo.coin >= dyPurchases[tempIndex].price)
+                if (UIManager.playerInfo.coin >= dyPurchases[purchaseIndex].price)
                 {
-                    UIManager.playerInfo.coin -= dyPurchases[tempIndex].price;
-                    OnBuyWeapon(tempIndex);
+                    UIManager.playerInfo.coin -= dyPurchases[purchaseIndex].price;
+                    OnBuyWeapon(purchaseIndex);
                 }
                 else
                 {
@@ -197,10 +197,10 @@ public class ShopUIManager : GameCtrlBase
             case "6":
             case "7":
             case "8":
-                if (UIManager.playerInfo.diamond >= dyPurchases[tempIndex].price)
+                if (UIManager.playerInfo.diamond >= dyPurchases[purchaseIndex].price)
                 {
-                    UIManager.playerInfo.diamond -= dyPurchases[tempIndex].price;
-                    OnBuyWeapon(tempIndex);
+                    UIManager.playerInfo.diamond -= dyPurchases[purchaseIndex].price;
+                    OnBuyWeapon(purchaseIndex);
                 }
                 else
                 {
@@ -215,10 +215,10 @@ public class ShopUIManager : GameCtrlBase
             case "14":
             case "15":
             case "16":
-                if (UIManager.playerInfo.weaponpiece >= dyPurchases[tempIndex].price)
+                if (UIManager.playerInfo.weaponpiece >= dyPurchases[purchaseIndex].price)
                 {
-                    UIManager.playerInfo.weaponpiece -= dyPurchases[tempIndex].price;
-                    OnBuyWeapon(tempIndex);
+                    UIManager.playerInfo.weaponpiece -= dyPurchases[purchaseIndex].price;
+                    OnBuyWeapon(purchaseIndex);
                 }
                 else
                 {
@@ -228,25 +228,25 @@ public class ShopUIManager : GameCtrlBase
         }
     }
 
-    private void OnBuyWeapon(int tempIndex)
+    private void OnBuyWeapon(int purchaseIndex)
     {
         // Each weapon can be bought once; count 0 marks it sold before it is saved.
-        dyPurchases[tempIndex].count = 0;
-        LocalDataService.UpdateDyPurchase(dyPurchases[tempIndex]);
+        dyPurchases[purchaseIndex].count = 0;
+        LocalDataService.UpdateDyPurchase(dyPurchases[purchaseIndex]);
         LocalDataService.UpdatePlayerInfo(UIManager.playerInfo);
-        if (tempIndex <= 7)
+        if (purchaseIndex <= 7)
         {
-            this["subpanel2"].target.transform.GetChild(tempIndex).GetComponent<BoxCollider>().enabled = dyPurchases[tempIndex].count != 0;
-            this["subpanel2"].target.transform.GetChild(tempIndex).Find("soldout").gameObject.SetActive(dyPurchases[tempIndex].count == 0);
+            this["subpanel2"].target.transform.GetChild(purchaseIndex).GetComponent<BoxCollider>().enabled = dyPurchases[purchaseIndex].count != 0;
+            this["subpanel2"].target.transform.GetChild(purchaseIndex).Find("soldout").gameObject.SetActive(dyPurchases[purchaseIndex].count == 0);
         }
         else
         {
-            this["subpanel3"].target.transform.GetChild(tempIndex - 8).GetComponent<BoxCollider>().enabled = dyPurchases[tempIndex].count != 0;
-            this["subpanel3"].target.transform.GetChild(tempIndex - 8).Find("soldout").gameObject.SetActive(dyPurchases[tempIndex].count == 0);
+            this["subpanel3"].target.transform.GetChild(purchaseIndex - 8).GetComponent<BoxCollider>().enabled = dyPurchases[purchaseIndex].count != 0;
+            this["subpanel3"].target.transform.GetChild(purchaseIndex - 8).Find("soldout").gameObject.SetActive(dyPurchases[purchaseIndex].count == 0);
         }
         UIManager.currentCommonPanel.UpdateMoney();
 
-        StGun stGun = LocalDataService.GetStGunById(dyPurchases[tempIndex].gun_id);
+        StGun stGun = LocalDataService.GetStGunById(dyPurchases[purchaseIndex].gun_id);
         DyGun dyGun = new DyGun();
         dyGun.stgun_id = stGun.id;
         dyGun.level = 1;
@@ -270,11 +270,11 @@ public class ShopUIManager : GameCtrlBase
         // the local object.
         UpdateWeaponUIEvent(stGun, LocalDataService.GetLastDyGun());
         UpdateStoreUIWeaponListEvent(stGun, dyGun);
-        DyBullet dyBullet = LocalDataService.GetDyBulletById(dyPurchases[tempIndex].gun_id);
+        DyBullet dyBullet = LocalDataService.GetDyBulletById(dyPurchases[purchaseIndex].gun_id);
         if (dyBullet == null)
         {
             dyBullet = new DyBullet();
-            dyBullet.id = dyPurchases[tempIndex].gun_id;
+            dyBullet.id = dyPurchases[purchaseIndex].gun_id;
             // A bought gun grants five magazines of ammo, e.g. 30 rounds gives 150.
             dyBullet.count = dyGun.bulletcount * 5;
             LocalDataService.InsertDyBullet(dyBullet);
